@@ -403,9 +403,17 @@ public class BaseManagement : MonoBehaviour {
         }
         return i;
     }
+    /// <summary>
+    /// The population sheltered in bunkers is safe; of the others a random number are hit, and the
+    /// share WoundRecoveryRatio of them recover, as for an expedition's wounded.
+    /// </summary>
     public void GenerateAttack()
     {
-
+        int exposed = LevelValue.GetValue(MATERIALS.POPULATION) - GlobalGameVariables.ProtectedPopulation;
+        int hit = exposed > 0 ? Random.Range(0, exposed + 1) : 0;
+        int lost = hit - Mathf.RoundToInt(hit * GlobalGameVariables.WoundRecoveryRatio);
+        LevelValue.ChangeValue(MATERIALS.POPULATION, -lost, false);
+        MessageManager.SendGlobalMessage("La base a été attaquée, nous avons perdu " + lost + " employés", MessageImportance.announce);
     }
 
 }

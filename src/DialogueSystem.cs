@@ -304,7 +304,7 @@ public class DialogueReader : MonoBehaviour
     /// <summary>
     /// A choice is unavailable when any consequence would bring a displayed value to zero or below.
     /// For example, a value showing 5 with a consequence of -5 gives 0, so the choice is blocked.
-    /// The check parses the UI text, so that text must be an integer or int.Parse throws.
+    /// The check reads the number of the value that each display is linked to.
     /// </summary>
     public bool IsChoiceAvailable(Choice choice)
     {
@@ -312,7 +312,7 @@ public class DialogueReader : MonoBehaviour
         {
             foreach (LevelValue lv in game.GetComponentsInChildren<LevelValue>())
             {
-                if (lv.LinkedValue.GetValueID() == kvp.Key && int.Parse(lv.text.text) + kvp.Value <= 0)//can't apply decreasing action when it's too low
+                if (lv.LinkedValue.GetValueID().Equals(kvp.Key) && lv.LinkedValue.GetActualValue() + kvp.Value <= 0)//can't apply decreasing action when it's too low
                     return false;
             }
         }

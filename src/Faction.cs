@@ -236,7 +236,7 @@ public class Faction : MonoBehaviour {
 			postChoice = new List<string> ();
 			postChoice.Add ("Merci pour ce don.");
 			choice1 =new Choice(Affirmation,postChoice);
-            choice1.AddConsequence(rscToExchange, qtyAsked);
+            choice1.AddConsequence(rscToExchange, -qtyAsked);
             choice1.AddConsequence(FactionID, UnityEngine.Random.Range(8, 18));
         }
         else
@@ -246,7 +246,7 @@ public class Faction : MonoBehaviour {
 			postChoice.Add ("C'est un bon début.");
 			postChoice.Add ("Vous avez encore beaucoup de travail pour améliorer nos relations.");
 			choice1 =new Choice(Affirmation,postChoice);
-            choice1.AddConsequence(rscToExchange, qtyAsked);
+            choice1.AddConsequence(rscToExchange, -qtyAsked);
             choice1.AddConsequence(FactionID, UnityEngine.Random.Range(10, 20));
         }
 

@@ -46,7 +46,7 @@ public class Game : MonoBehaviour {
     int SucceededMissions;
     int CouncilTrustLevelDisplease;
     int DaysToCorrect;
-    bool SecondChance;
+    bool SecondChance = true;
     DialogueObject IntroDialogue;
     DialogueObject IntroDialogue2;
     DialogueObject IntroDialogue3;
@@ -332,8 +332,9 @@ public class Game : MonoBehaviour {
 
                 }
                 else {
-                    LevelValue.ChangeValue (MATERIALS.FOOD, LevelValue.GetValue (MATERIALS.POPULATION) / -2, forceClampApproval: false); //On consomme la nourriture de la population
+                    LevelValue.ChangeValue (MATERIALS.FOOD, LevelValue.GetValue (MATERIALS.POPULATION) / -2, changeMaxValue: false); //On consomme la nourriture de la population
                 }
+                LevelValue.ChangeValue (MATERIALS.FOOD, GlobalGameVariables.FoodProductionPerHour * 24, false); // production des laboratoires sur la journée
 
                 bool pauseGame = false;
                 // rand 0–4 currently does nothing, 5–9 triggers an attack, and 10–20 is a quiet
@@ -363,10 +364,8 @@ public class Game : MonoBehaviour {
                     if (CouncilTrustLevelDisplease >= 10)
                     {
                         GameMethodes.PauseGame (true);
-                        // SecondChance is only read here and is never set in this class, so it
-                        // keeps its default unless assigned elsewhere. If
-                        // ConfigurePreGameOverDialogue is never called, DaysToCorrect stays 0 and
-                        // the >= 0 test below still reads PreGameOverDialogue.
+                        // SecondChance starts true, so the warning is built before it is read
+                        // below.
                         if (SecondChance == true) { // On set le DialogueObject pour obtenir un court délai de dernière chance pour corriger la situation
                             Debug.Log ("on configure le dialogue de seconde chance");
                             DaysToCorrect = ConfigurePreGameOverDialogue (); }

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 
-using Building;
+using static Building;
 
 /// <summary>
 /// Has no behaviour of its own.

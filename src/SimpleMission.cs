@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System;
 using UnityEngine.UI;
 
-using Building;
+using static Building;
 using BifrostProject;
 
 

@@ -19,7 +19,7 @@ public class Text_Build
         new Dictionary<Language, Dictionary<Building_BPO, string>>()
         {
             {
-                Language.Eng,
+                Language.English,
                 new Dictionary<Building_BPO, string>() {
                     { Building_BPO.Excavate, "Allow you to destroy a building or excavate some soil to build more things." },
                     { Building_BPO.CommandCenter, "The heart of your base, each one allow you to manage and coordone more expeditions, but be careful, if you have no more Command Center in your base at the end of the month, the council may cut off the project entirely."},
@@ -34,7 +34,7 @@ public class Text_Build
                 }
             },
             {
-                Language.Fr,
+                Language.French,
                 new Dictionary<Building_BPO, string>() {
                     { Building_BPO.Excavate, "Vous permet de détruire un batiment ou d'excaver une zone pour augmenter la place disponible." },
                     { Building_BPO.CommandCenter, "Le centre nerveux de votre base, il vous permet de coordoner plus d'expéditions. Pensez à toujours avoir au moins un Centre en ligne à la fin de chaque mois, autrement votre note auprès du conseil en patiras."},
@@ -56,7 +56,7 @@ public class Text_Build
         new Dictionary<Language, Dictionary<Building_BPO, string>>()
         {
             {
-                Language.Eng,
+                Language.English,
                 new Dictionary<Building_BPO, string>() {
                     { Building_BPO.Excavate , "Excavation"},
                     { Building_BPO.CommandCenter , "Command Center"},
@@ -72,7 +72,7 @@ public class Text_Build
                 }
             },
             {
-                Language.Fr,
+                Language.French,
                 new Dictionary<Building_BPO, string>() {
                     {Building_BPO.Excavate , "Excavation"},
                     {Building_BPO.CommandCenter , "Centre de Commandement"},
@@ -97,7 +97,7 @@ public class Text_Build
         new Dictionary<Language, Dictionary<BuildInfoMessageType, string>>()
         {
             {
-                Language.Eng,
+                Language.English,
                 new Dictionary<BuildInfoMessageType, string>()
                 {
                     {BuildInfoMessageType.Aldready_Build, "There is already a construction in progress" },
@@ -115,7 +115,7 @@ public class Text_Build
                 }
             },
             {
-                Language.Fr,
+                Language.French,
                 new Dictionary<BuildInfoMessageType, string>()
                 {
                     {BuildInfoMessageType.Aldready_Build, "Il y a déjà une construction en cours" },
@@ -141,7 +141,7 @@ public class Text_Build
         new Dictionary<Language, Dictionary<BuildingInfo, string>>()
         {
             {
-                Language.Eng,
+                Language.English,
                 new Dictionary<BuildingInfo, string>()
                 {
                     {BuildingInfo.Cost , "Cost"},
@@ -153,7 +153,7 @@ public class Text_Build
                 }
             },
             {
-                Language.Fr,
+                Language.French,
                 new Dictionary<BuildingInfo, string>()
                 {
                     {BuildingInfo.Cost , "Coût"},

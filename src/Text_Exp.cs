@@ -47,7 +47,7 @@ public static class Text_Exp
 			}
 		},
 		{
-			Language.Français,new Dictionary<Text_Exp_Event, string>
+			Language.French,new Dictionary<Text_Exp_Event, string>
 			{
 				{Text_Exp_Event.Ambush, "Nous sommes tombés dans une embuscade." },
 				{Text_Exp_Event.FoundRsc, "Nous avons trouvés:" }
@@ -75,7 +75,7 @@ public static class Text_Exp
 			}
 		},
 		{
-			Language.Français,new Dictionary<Text_Exp_Id , string>
+			Language.French,new Dictionary<Text_Exp_Id , string>
 			{
 				{ Text_Exp_Id.Exp_Progress, "Expéditions en cours:" },
 				{ Text_Exp_Id.Exp_LimitReached, "Limite d'expédition atteinte" },

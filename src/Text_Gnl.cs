@@ -42,7 +42,7 @@ public static class Text_Gnl
     /// </summary>
     public static Dictionary<Language, Dictionary<FACTIONS, string>> FACTION_Name = new Dictionary<Language, Dictionary<FACTIONS, string>>()
     {
-        { Language.EN, new Dictionary<FACTIONS, string>()
+        { Language.English, new Dictionary<FACTIONS, string>()
         {
             {FACTIONS.DARK_ALF , "Dark Alfs"},
             {FACTIONS.HUMANS_LOCALS , "Humans"},
@@ -50,7 +50,7 @@ public static class Text_Gnl
             {FACTIONS.LIGHT_ALF , "Light Alfs"},
 
         } },
-        { Language.FR, new Dictionary<FACTIONS, string>()
+        { Language.French, new Dictionary<FACTIONS, string>()
         {
             {FACTIONS.DARK_ALF , "Alfs Sombres"},
             {FACTIONS.HUMANS_LOCALS , "Humains"},
@@ -66,7 +66,7 @@ public static class Text_Gnl
     /// </summary>
     public static Dictionary<Language, Dictionary<MATERIALS, string>> MATERIAL_Name = new Dictionary<Language, Dictionary<MATERIALS, string>>()
     {
-        { Language.EN, new Dictionary<MATERIALS, string>()
+        { Language.English, new Dictionary<MATERIALS, string>()
         {
             {MATERIALS.ARTIFACTS , "Artifacts"},
             {MATERIALS.ENERGY , "Energy"},
@@ -76,7 +76,7 @@ public static class Text_Gnl
             {MATERIALS.POPULATION , "Population"},
 
         } },
-        { Language.FR, new Dictionary<MATERIALS, string>()
+        { Language.French, new Dictionary<MATERIALS, string>()
         {
             {MATERIALS.ARTIFACTS , "Artefacts"},
             {MATERIALS.ENERGY , "Energie"},
@@ -101,7 +101,7 @@ public static class Text_Gnl
     public static Dictionary<Language, Dictionary<Text_Gnl_ID, string>> Text_General = new Dictionary<Language, Dictionary<Text_Gnl_ID, string>>()
         {
             //English
-            {Language.EN, new Dictionary<Text_Gnl_ID , string>()
+            {Language.English, new Dictionary<Text_Gnl_ID , string>()
             {
             {Text_Gnl_ID.AND , "and" },
             {Text_Gnl_ID.OR , "or" },
@@ -113,7 +113,7 @@ public static class Text_Gnl
             {Text_Gnl_ID.Close , "Close Folder" },
             }},
             //French
-            {Language.FR, new Dictionary<Text_Gnl_ID , string>()
+            {Language.French, new Dictionary<Text_Gnl_ID , string>()
             {
             {Text_Gnl_ID.AND , "et" },
             {Text_Gnl_ID.OR , "ou" },

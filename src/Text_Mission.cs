@@ -37,7 +37,7 @@ public static class Text_Mission
     /// </summary>
     public static Dictionary<Language, Dictionary<MissionName, string>> Mission_Name = new Dictionary<Language, Dictionary<MissionName, string>>()
     {
-        { Language.EN, new Dictionary<MissionName, string>()
+        { Language.English, new Dictionary<MissionName, string>()
         {
             {MissionName.BaseExpansion , "Base Expansion"},
             {MissionName.ContentCouncil , "Content the Council"},
@@ -48,7 +48,7 @@ public static class Text_Mission
             {MissionName.Recrutement , "Recruitment"},
 
         } },
-        { Language.FR, new Dictionary<MissionName, string>()
+        { Language.French, new Dictionary<MissionName, string>()
         {
             {MissionName.BaseExpansion , "Agrandissement de la base"},
             {MissionName.ContentCouncil , "Loyauté au Conseil"},
@@ -81,7 +81,7 @@ public static class Text_Mission
     /// </summary>
     public static Dictionary<Language, Dictionary<MissionName, string>> Mission_Description = new Dictionary<Language, Dictionary<MissionName, string>>()
     {
-        { Language.EN, new Dictionary<MissionName, string>()
+        { Language.English, new Dictionary<MissionName, string>()
         {
             {MissionName.BaseExpansion , "Base Expansion"},
             {MissionName.ContentCouncil , "Content the Council"},
@@ -92,7 +92,7 @@ public static class Text_Mission
             {MissionName.Recrutement , "Recruitment"},
 
         } },
-        { Language.FR, new Dictionary<MissionName, string>()
+        { Language.French, new Dictionary<MissionName, string>()
         {
             {MissionName.BaseExpansion , "Maintenant que nous avons vus les bases de la gestion du programme, j'ai reçut l'autorization du conseil de vous débloquer les plans de constructions avancés.\n" +
             " Mieux protéger vos employés, envoyer plus d'expéditions simultanéments ou encore les laboratoires. Avec ces nouveaux batiments, l'efficacité de la base devrait être amélioré."},
@@ -115,7 +115,7 @@ public static class Text_Mission
     //DialogueObject
     public static Dictionary<Language, Dictionary<MissionName, DialogueObject>> Mission_Validation_Dialogue = new Dictionary<Language, Dictionary<MissionName, DialogueObject>>()
     {
-        { Language.EN, new Dictionary<MissionName, DialogueObject>()
+        { Language.English, new Dictionary<MissionName, DialogueObject>()
         {
             {MissionName.BaseExpansion , new DialogueObject(Faction.getFaction(FACTIONS.HUMANS_SHADOW_COUNCIL).GetSprite(Faction.CharName.BASE_SHADOWCOUNCIL), new List<string> { string.Empty, string.Empty  }, false ) },
             {MissionName.ContentCouncil , new DialogueObject(Faction.getFaction(FACTIONS.HUMANS_SHADOW_COUNCIL).GetSprite(Faction.CharName.BASE_SHADOWCOUNCIL), new List<string> { string.Empty, string.Empty }, false ) },
@@ -126,7 +126,7 @@ public static class Text_Mission
             {MissionName.Recrutement , new DialogueObject(Faction.getFaction(FACTIONS.HUMANS_SHADOW_COUNCIL).GetSprite(Faction.CharName.BASE_SHADOWCOUNCIL), new List<string> { string.Empty, string.Empty }, false ) },
 
         } },
-        { Language.FR, new Dictionary<MissionName, DialogueObject>()
+        { Language.French, new Dictionary<MissionName, DialogueObject>()
         {
              {
                  MissionName.FirstStep ,

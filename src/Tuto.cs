@@ -43,7 +43,7 @@ public class Tuto : MonoBehaviour
     /// </summary>
     public void AlterColor(Color color, bool substract = false)
     {
-        foreach (Image img in Mask.GetComponentsInChildren<Image>())
+        foreach (Image img in Mask.GetComponentsInChildren<Image>(true))
         {
             if(!substract)
                 img.color += color;
@@ -64,7 +64,7 @@ public class Tuto : MonoBehaviour
     /// </summary>
     public float GetColorAlpha()
     {
-        return Mask.transform.GetComponentInChildren<Image>().color.a;
+        return Mask.transform.GetComponentInChildren<Image>(true).color.a;
     }
 
     void FixedUpdate()

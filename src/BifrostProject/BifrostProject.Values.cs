@@ -51,8 +51,8 @@ public	abstract class GeneriqueValueObject
 	 public abstract object GetValueID();
 
     /// <summary>
-    /// Amounts over the cap are turned into money. Any amount below zero costs money and one point
-    /// of shadow council standing, and the value is then set to zero.
+    /// Amounts of a material over the cap are turned into money. A material below zero costs money
+    /// and one point of shadow council standing; any value is then set to zero.
     /// </summary>
     public void ChangeValue(int qty)
     {
@@ -77,17 +77,20 @@ public	abstract class GeneriqueValueObject
         else
         {
             actualValue = maxValue;
-            // The cast to MATERIALS means factions must never overflow here; a faction value that
-            // goes over 100 would fail this cast.
+            // Only materials have a money rate: a faction's standing simply stops at its cap.
+            if (GetValueID() is MATERIALS)
             LevelValue.ChangeValue(MATERIALS.MONEY, reste * Game.MATERIAL_TO_MONEY_Multiplier[(MATERIALS)GetValueID()], false );
         }
 
         if (actualValue < 0) //change to 0
         {
             // A negative value gives a negative money change at half rate, for example -6 with a
-            // multiplier of 2 costs 6.
+            // multiplier of 2 costs 6. A faction's standing simply stops at zero.
+            if (GetValueID() is MATERIALS)
+            {
             LevelValue.ChangeValue(MATERIALS.MONEY, (actualValue * Game.MATERIAL_TO_MONEY_Multiplier[(MATERIALS)GetValueID()]) / 2, false);
             LevelValue.ChangeValue(FACTIONS.HUMANS_SHADOW_COUNCIL, -1, false);
+            }
             actualValue = 0;
         }
     }
@@ -229,7 +232,7 @@ public class LevelValue : MonoBehaviour
     }
 
     /// <summary>
-    /// Any key that is not a MATERIALS value is treated as a FACTIONS value.
+    /// Any key that is not a MATERIALS value is treated as a faction: a FACTIONS value or a Faction.
     /// </summary>
     public static void ChangeValue(object valueToAlter, int modifier, bool changeMaxValue = false)
     {
@@ -249,10 +252,11 @@ public class LevelValue : MonoBehaviour
             }
             else//faction rate
             {
-                Game.GameFactions[(FACTIONS)valueToAlter].ChangeValue(modifier);
+                FACTIONS faction = valueToAlter is Faction ? ((Faction)valueToAlter).FactionID : (FACTIONS)valueToAlter;
+                Game.GameFactions[faction].ChangeValue(modifier);
             if (changeMaxValue)
                 {
-                    Game.GameFactions[(FACTIONS)valueToAlter].ChangeMaxValue(modifier);
+                    Game.GameFactions[faction].ChangeMaxValue(modifier);
                 }
             }
         }

@@ -1,4 +1,4 @@
-using Building;
+using static Building;
 using System;
 using System.Collections.Generic;
 using System.Linq;

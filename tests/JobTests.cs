@@ -1,0 +1,310 @@
+using System;
+using System.IO;
+using System.Linq;
+using BifrostProject;
+using UnityEngine;
+using Xunit;
+
+/// <summary>One test a job, played through the scene and the player.</summary>
+public class JobTests
+{
+    [Fact]
+    public void StartShowsAGaugeForEachMaterialAndFaction()
+    {
+        Play.Load();
+        string hud = Player.Show("HUD");
+        foreach (object id in Enum.GetValues(typeof(MATERIALS)).Cast<object>().Concat(Enum.GetValues(typeof(FACTIONS)).Cast<object>()))
+            Assert.Contains("Logo: image " + id, hud);
+        Assert.Contains("Value: " + Play.Value(MATERIALS.FOOD) + " / " + LevelValue.GetMaxValue(MATERIALS.FOOD), hud);
+        Assert.Contains("Name: Alfs Sombres", hud);
+    }
+
+    [Fact]
+    public void IntroTypesItsFiveDialoguesThenStartsTheTutorial()
+    {
+        Game game = Play.Load(skipTutorial: false);
+        Player.Wait(20);
+        Assert.DoesNotContain("Bienvenue dans le projet Bifrost.", Player.Show("QuickText"));
+        Play.Do("click QuickText");
+        Player.Wait(2);
+        Assert.Contains("Bienvenue dans le projet Bifrost.", Player.Show("QuickText"));
+        for (int i = 0; i < 5; i++) Play.EndDialogue();
+        Player.Wait(2);
+        Assert.True(game.introIsDone);
+        Assert.Contains("Text: V", Player.Show("Tuto1"));
+    }
+
+    [Fact]
+    public void TutorialShowsItsStepsWithTheirPanelsThenEnds()
+    {
+        Game game = Play.Load(skipTutorial: false);
+        Tutorial.SkipIntro();
+        Player.Wait(10);
+        Play.Do("click Bubble");
+        Player.Wait(10);
+        Assert.True(Player.Show("Tuto1").Split('\n').First(l => l.StartsWith("Text:")).Length > 30);
+        Player.Wait(100);
+        Play.Do("click Next");
+        Player.Wait(3);
+        Assert.Equal(game.tutoManager.transform.GetSiblingIndex() - 1, game.BaseManager.transform.GetSiblingIndex());
+        Assert.Contains("Text: L", Player.Show("Tuto2"));
+        Tutorial.PlayRemainingSteps(4);
+        Assert.Equal("nothing named Tuto6", Player.Show("Tuto6"));
+        Assert.True(Play.Front(game.GameScreen));
+    }
+
+    [Fact]
+    public void ClockAdvancesUnlessPausedAndSpeedChanges()
+    {
+        Game game = Play.Load();
+        DateTime before = GlobalGameVariables.date;
+        Player.Wait(10);
+        Assert.Equal(before.AddSeconds(80), GlobalGameVariables.date);
+        Assert.Equal(GlobalGameVariables.date.ToString("HH:mm    dd / MM / yyyy"), game.CycleDayNight.text);
+        Play.Do("click IncreaseSpeed");
+        Assert.Equal(24, GlobalGameVariables.GameSpeed);
+        Play.Do("click DecreaseSpeed", "click PauseSpeed");
+        Assert.Equal(8, GlobalGameVariables.GameSpeed);
+        before = GlobalGameVariables.date;
+        Player.Wait(10);
+        Assert.Equal(before, GlobalGameVariables.date);
+    }
+
+    [Fact]
+    public void DailyUpdateEatsProducesFoodSuffersAttacksAndWarnsOfTheCouncil()
+    {
+        Play.Load(seed: 3);
+        Play.SetValue(MATERIALS.POPULATION, 20);
+        Play.SetValue(MATERIALS.FOOD, 150);
+        int production = GlobalGameVariables.FoodProductionPerHour;
+        Play.Days(1);
+        Assert.Equal(140 + production * 24, Play.Value(MATERIALS.FOOD));
+        Play.SetValue(MATERIALS.FOOD, 5);
+        Play.Days(1);
+        Assert.Contains("Nous n'avons plus de nourriture en stock.", Player.Show("MessageManager"));
+
+        Base.Build(Building.Building_BPO.Laboratory);
+        Play.SetValue(MATERIALS.FOOD, 100);
+        Play.Days(1);
+        Assert.Equal(90 + (production + 1) * 24, Play.Value(MATERIALS.FOOD));
+
+        int lost = 0;
+        for (int day = 0; day < 60 && lost == 0; day++)
+        {
+            Play.SetValue(MATERIALS.POPULATION, 45);
+            Play.Days(1);
+            lost = 45 - Play.Value(MATERIALS.POPULATION);
+        }
+        Assert.True(lost > 0);
+        Assert.Contains("nous avons perdu " + lost + " employés", Player.Show("MessageManager"));
+
+        Play.SetValue(FACTIONS.HUMANS_SHADOW_COUNCIL, 5);
+        for (int day = 0; day < 10; day++) Play.Days(1);
+        Assert.Contains("Nous vous informons que vous n'avez pas atteint vos objectifs minimaux...", DialogueReader.GetDialogue().PreChoicetext);
+        Play.EndDialogue();
+        DateTime before = GlobalGameVariables.date;
+        Player.Wait(2);
+        Assert.True(GlobalGameVariables.date > before);
+    }
+
+    [Fact]
+    public void BaseDigsNextToDugGroundBuildsAndZooms()
+    {
+        Game game = Play.Load();
+        Play.Do("click BaseTab");
+        Assert.True(Play.Front(game.BaseManager));
+        int money = Play.Value(MATERIALS.MONEY);
+        Play.Do("click Building(7/8)", "click Excavate");
+        Assert.Equal(money - 150, Play.Value(MATERIALS.MONEY));
+        Assert.Contains("Construction en cours", Player.Show("ConstructingPanel"));
+        Play.Days(2);
+        Building tile = BaseManagement.Building_List[7, 8];
+        Assert.True(tile.IsExcavated);
+        money = Play.Value(MATERIALS.MONEY);
+        int maxEnergy = LevelValue.GetMaxValue(MATERIALS.ENERGY);
+        Play.Do("click BPO(Generator)", "click Build");
+        Assert.Equal(money - 450, Play.Value(MATERIALS.MONEY));
+        Play.Days(1);
+        Assert.InRange(tile.LogoImage.fillAmount, 0.3f, 0.5f);
+        Play.Days(2);
+        Assert.True(tile.ConstructionFinished);
+        Assert.Equal(maxEnergy + 100, LevelValue.GetMaxValue(MATERIALS.ENERGY));
+        Assert.Contains("Generator", Player.Show("BuildingDetail"));
+        Play.Do("set Zoom 0.25");
+        Player.Wait(1);
+        Assert.Equal(0.75f, game.BaseManager.MAPAnchor.localScale.x);
+    }
+
+    [Fact]
+    public void MissionsListObjectivesRewardOnceUnlockAndEndTheDemo()
+    {
+        Game game = Play.Load();
+        Assert.Equal(7, Player.Show("Missions").Split('\n').Length);
+        Assert.Contains("Niveaux d'energie: " + Play.Value(MATERIALS.ENERGY) + " / 100", Player.Show("Objectives"));
+
+        Play.Do("click Trouver des alliés");
+        Play.SetValue(FACTIONS.LIGHT_ALF, 40);
+        Play.SetValue(FACTIONS.HUMANS_SHADOW_COUNCIL, 40);
+        Player.Wait(3);
+        Assert.Equal(60, Play.Value(FACTIONS.HUMANS_SHADOW_COUNCIL));
+        Assert.Same(Text_Mission.Mission_Validation_Dialogue[Language.French][Text_Mission.MissionName.MakeSomeAllies], DialogueReader.GetDialogue());
+        Assert.DoesNotContain("Trouver des alliés", Player.Show("Missions"));
+
+        ExpeditionManager.ExpeditionNumberAuto = Math.Max(1, ExpeditionManager.ExpeditionNumberAuto);
+        Play.SetValue(MATERIALS.ARTIFACTS, 5);
+        Play.Do("click Première expédition");
+        Player.Wait(2);
+        Assert.True(game.BaseManager.BPOList[Building.Building_BPO.CommandCenter].gameObject.activeSelf);
+
+        LevelValue.ChangeMaxValue(MATERIALS.ARTIFACTS, 20);
+        Play.SetValue(MATERIALS.ARTIFACTS, 20);
+        Play.Do("click Plus d'artefacts");
+        Player.Wait(2);
+        Assert.Contains("Title: Nouvelle Technologie", Player.Show("Popup"));
+
+        LevelValue.ChangeMaxValue(MATERIALS.POPULATION, 100);
+        Play.SetValue(MATERIALS.POPULATION, 100);
+        Play.Do("click Recrutement");
+        Player.Wait(2);
+        Assert.True(game.DemoIsEnded);
+        LevelValue.ChangeMaxValue(MATERIALS.POPULATION, -100);
+        LevelValue.ChangeMaxValue(MATERIALS.ARTIFACTS, -20);
+    }
+
+    [Fact]
+    public void ExpeditionLeavesCountsDownIsRecalledAndComesBack()
+    {
+        Play.Load();
+        int population = Play.Value(MATERIALS.POPULATION);
+        Play.Do("click ExpeditionTab", "set Population 10", "set Name Alpha", "set Duration 2", "click Launch");
+        Assert.Equal(population - 10, Play.Value(MATERIALS.POPULATION));
+        Player.Wait(2);
+        Assert.Contains("Overview: Alpha : Fini dans  1et", Player.Show("Active"));
+        Assert.Contains("Expéditions en cours:1/1", Player.Show("Counter"));
+        Play.Days(0.5);
+        Play.Do("click Rappeler");
+        Player.Wait(1);
+        Assert.Contains("Retour en cours", Player.Show("Active"));
+        Play.Days(0.2);
+        Assert.True(Play.Value(MATERIALS.POPULATION) > population - 10);
+        Assert.Contains("Alpha", Player.Show("Archive"));
+        Play.Do("click Rapport");
+        Assert.Contains("Report: Alpha / Leur dernier rapport :", Player.Show("Detail"));
+        Play.Do("click Effacer");
+        Assert.Equal(string.Empty, Player.Show("Archive"));
+    }
+
+    [Fact]
+    public void DiplomacyChoosesAFactionAsksAndGives()
+    {
+        Game game = Play.Load();
+        Play.Do("click Alfs Sombres");
+        Assert.True(Play.Front(game.DiplomacyPanel.GetComponent<DiplomacyManager>()));
+        Assert.Contains("Name: Alfs Sombres", Player.Show("DiplomacyPanel"));
+        Play.Do("click LIGHT_ALF");
+        Assert.Contains("Name: Alfs Clairs", Player.Show("DiplomacyPanel"));
+
+        Play.SetValue(MATERIALS.MONEY, 400);
+        Play.SetValue(MATERIALS.FOOD, 150);
+        Play.Do("click AskRsc", "set TradeFOOD true", "wait 1", "set Quantity 100", "click Confirm");
+        Player.Wait(300);
+        string offers = Player.Show("Choices");
+        Assert.Contains("Label: Nous vous en proposons 70 pour 350$ en or?", offers);
+        Assert.DoesNotContain("350$ en or? (disabled)", offers);
+        Assert.Contains("Label: Nous vous en proposons 110 pour 500$ en or? (disabled)", offers);
+        Assert.Equal("Nous vous en proposons 150 pour 750$ en or? cannot be pressed", Play.Do("click Nous vous en proposons 150 pour 750$ en or?"));
+
+        int standing = Play.Value(FACTIONS.LIGHT_ALF);
+        Play.Do("click Finalement, j'ai changé d'avis.", "click GiveRsc", "set TradeFOOD true", "wait 1", "set Quantity 50", "click Confirm");
+        Player.Wait(300);
+        Play.Do("click Nous vous offrons  50enNourriture .");
+        Assert.Equal(100, Play.Value(MATERIALS.FOOD));
+        Assert.InRange(Play.Value(FACTIONS.LIGHT_ALF) - standing, 10, 19);
+    }
+
+    [Fact]
+    public void MessagesTakeSlotsByImportanceFadeOutAndRepeatsAreSuppressed()
+    {
+        Play.Load();
+        MessageManager.SendGlobalMessage("Alerte", MessageImportance.error);
+        string shown = Player.Show("MessageManager");
+        Assert.Contains("Importance: image error", shown);
+        Assert.Contains("Message: Alerte", shown);
+        Player.Wait(125);
+        Assert.DoesNotContain("Alerte", Player.Show("MessageManager"));
+
+        for (int i = 0; i < 4; i++) MessageManager.SendGlobalMessage("Info", MessageImportance.message);
+        Player.Wait(50);
+        MessageManager.SendGlobalMessage("Info", MessageImportance.message);
+        Player.Wait(15);
+        Assert.DoesNotContain("Info", Player.Show("MessageManager"));
+    }
+
+    [Fact]
+    public void TooltipShowsComputedTextWhileHoveringAGauge()
+    {
+        Play.Load();
+        Play.Do("hover MONEY");
+        Assert.Equal("Text: Argent", Player.Show("ToolTip"));
+        Play.Do("hover FOOD");
+        Player.Wait(1);
+        string days = Game.GetTimeBeforeStarvation();
+        Assert.Equal("Text: Nourriture /  Temps avant famine: " + days, Player.Show("ToolTip"));
+        Play.Do("leave FOOD");
+        Player.Wait(12);
+        Assert.Equal("nothing named ToolTip", Player.Show("ToolTip"));
+    }
+
+    [Fact]
+    public void MainMenuStopsTheGameAndStartsANewOneWithoutTutorial()
+    {
+        Game game = Play.Load();
+        Play.Do("click DisplayMainMenu");
+        Assert.True(Play.Front(game.MainMenu));
+        int food = Play.Value(MATERIALS.FOOD);
+        Play.Days(1);
+        Assert.Equal(food, Play.Value(MATERIALS.FOOD));
+        Play.Do("click Passer le tutoriel");
+        Player.Wait(2);
+        Assert.Equal(0, game.MainMenu.GetSiblingIndex());
+        Assert.True(Game.skipTuto);
+        Assert.True(Play.Front(game.GameScreen));
+        Play.Days(1);
+        Assert.NotEqual(food, Play.Value(MATERIALS.FOOD));
+    }
+
+    [Fact]
+    public void DemoEndFadesInThePanelAndItsLinksOpen()
+    {
+        Game game = Play.Load();
+        Play.Do("click EndDemo");
+        Player.Wait(3);
+        Assert.True(game.ToBeContinuedPanel.gameObject.activeSelf);
+        Assert.InRange(game.ToBeContinuedPanel.color.a, 0.25f, 0.35f);
+        StringWriter output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        Play.Do("click Nous soutenir", "click Nous suivre");
+        Console.SetOut(console);
+        Assert.Equal("open https://donate.example/studio-page\nopen https://social.example/game-page\n", output.ToString().Replace("\r", ""));
+    }
+
+    [Fact]
+    public void SliderLabelsFollowTheirSliders()
+    {
+        Play.Load();
+        Play.Do("set Population 7", "wait 1");
+        Assert.Equal("PopulationLabel: 7", Player.Show("PopulationLabel"));
+    }
+
+    [Fact]
+    public void TestDialogueShowsARandomGaugeIcon()
+    {
+        Play.Load();
+        Play.Do("click GenerateDialog", "wait 15");
+        Assert.True(GlobalGameVariables.PauseActive);
+        string shown = Player.Show("DialogueReader");
+        Assert.Contains(Enum.GetNames(typeof(MATERIALS)), m => shown.Contains("Character: image " + m));
+        Assert.Contains("Label: Transmission Terminée", shown);
+    }
+}

@@ -49,6 +49,7 @@ public class JobTests
         Assert.Equal(game.tutoManager.transform.GetSiblingIndex() - 1, game.BaseManager.transform.GetSiblingIndex());
         Assert.Contains("Text: L", Player.Show("Tuto2"));
         Tutorial.PlayRemainingSteps(4);
+        Assert.Equal("nothing named Tuto1", Player.Show("Tuto1"));
         Assert.Equal("nothing named Tuto6", Player.Show("Tuto6"));
         Assert.True(Play.Front(game.GameScreen));
     }

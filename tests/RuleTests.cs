@@ -50,12 +50,14 @@ public class RuleTests
     {
         Play.Load();
         int money = Play.Value(MATERIALS.MONEY);
-        Play.SetValue(FACTIONS.LIGHT_ALF, 95);
-        LevelValue.ChangeValue(FACTIONS.LIGHT_ALF, 20);
-        Assert.Equal(100, Play.Value(FACTIONS.LIGHT_ALF));
-        LevelValue.ChangeValue(FACTIONS.LIGHT_ALF, -120);
-        Assert.Equal(0, Play.Value(FACTIONS.LIGHT_ALF));
+        int council = Play.Value(FACTIONS.HUMANS_SHADOW_COUNCIL);
+        Play.SetValue(FACTIONS.DARK_ALF, 95);
+        LevelValue.ChangeValue(FACTIONS.DARK_ALF, 20);
+        Assert.Equal(100, Play.Value(FACTIONS.DARK_ALF));
+        LevelValue.ChangeValue(FACTIONS.DARK_ALF, -120);
+        Assert.Equal(0, Play.Value(FACTIONS.DARK_ALF));
         Assert.Equal(money, Play.Value(MATERIALS.MONEY));
+        Assert.Equal(council, Play.Value(FACTIONS.HUMANS_SHADOW_COUNCIL));
     }
 
     [Fact]

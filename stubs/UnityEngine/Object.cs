@@ -151,7 +151,6 @@ namespace UnityEngine
 
         public Transform parent => m_Parent;
         public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public int GetSiblingIndex() => Siblings.IndexOf(this);
         List<Transform> Siblings => m_Parent is null ? Engine.roots : m_Parent.children;
 

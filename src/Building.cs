@@ -493,9 +493,6 @@ public class Building : MonoBehaviour
     {
         int change = 1;
         if (destroying) change = -1;
-        // Consumption is subtracted from the current energy. A negative value, as for the
-        // Generator, adds energy instead.
-        LevelValue.ChangeValue(MATERIALS.ENERGY, -1 * BuildingValuesList[bpo].energyConsuption, false);
         switch (bpo)
         {
             case Building_BPO.Excavate:
@@ -539,6 +536,9 @@ public class Building : MonoBehaviour
                 GlobalGameVariables.ProtectedPopulation += change * 20;
                 break;
         }
+        // Consumption is subtracted from the current energy. A negative value, as for the
+        // Generator, adds energy instead, once its cap has risen.
+        LevelValue.ChangeValue(MATERIALS.ENERGY, -1 * BuildingValuesList[bpo].energyConsuption, false);
 
     }
 

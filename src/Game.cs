@@ -305,7 +305,7 @@ public class Game : MonoBehaviour {
                         }
 
                     }
-                    else if (!TutoManager.tutoIsDone) //if the intro is over we can stop the game
+                    else //if the intro is over we can stop the game
                     {
                         introIsTotalyDone = true;
                         PauseSpeed ();

@@ -244,13 +244,13 @@ public static class MainScene
         return expeditions;
     }
 
-    /// <summary>The chain never shows its list's last entry, so an empty step closes the list.</summary>
+    /// <summary>The chain never shows its list's last entry, so an empty step with no character closes the list.</summary>
     static TutoManager MakeTutorial(Game game)
     {
         TutoManager manager = Add<TutoManager>("TutoManager", game.GameScreen);
         Transform[] panels = { null, game.BaseManager.transform, game.MissionPanel, game.DiplomacyPanel, game.ExpeditionPanel, null };
         Faction.CharName[] speakers = { Faction.CharName.BASE_ENGINNERING, Faction.CharName.BASE_ENGINNERING, Faction.CharName.BASE_SHADOWCOUNCIL,
-            Faction.CharName.BASE_SCIENTIST, Faction.CharName.BASE_MILITARY, Faction.CharName.BASE_MILITARY };
+            Faction.CharName.BASE_SCIENTIST, Faction.CharName.BASE_MILITARY };
         for (int i = 0; i < panels.Length; i++)
         {
             Tuto step = Add<Tuto>("Tuto" + (i + 1), manager.transform);
@@ -259,7 +259,7 @@ public static class MainScene
             step.Mask = Add<Image>("Mask", step.transform);
             step.Mask.color = new Color(0, 0, 0, 1);
             step.Character = Add<Image>("Character", step.transform);
-            step.Character.sprite = Art("GUI RSC/Char/" + speakers[i]);
+            step.Character.sprite = i < speakers.Length ? Art("GUI RSC/Char/" + speakers[i]) : null;
             step.OutByLeftSide = i % 2 == 1;
             Button bubble = MakeButton("Bubble", step.transform, null, step.speedDisplay);
             step.TutoText = Label("Text", bubble.transform, i < TutoSteps.Length ? TutoSteps[i] : string.Empty);

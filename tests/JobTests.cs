@@ -51,6 +51,7 @@ public class JobTests
         Tutorial.PlayRemainingSteps(4);
         Assert.Equal("nothing named Tuto1", Player.Show("Tuto1"));
         Assert.Equal("nothing named Tuto6", Player.Show("Tuto6"));
+        Assert.True(game.tutoManager.TutoList[4].Character.color.a <= 0);
         Assert.True(Play.Front(game.GameScreen));
     }
 
@@ -74,12 +75,11 @@ public class JobTests
     [Fact]
     public void DailyUpdateEatsProducesFoodSuffersAttacksAndWarnsOfTheCouncil()
     {
-        Play.Load(seed: 3);
+        Play.Load();
         Play.SetValue(MATERIALS.POPULATION, 20);
         Play.SetValue(MATERIALS.FOOD, 150);
-        int production = GlobalGameVariables.FoodProductionPerHour;
         Play.Days(1);
-        Assert.Equal(140 + production * 24, Play.Value(MATERIALS.FOOD));
+        Assert.Equal(140, Play.Value(MATERIALS.FOOD));
         Play.SetValue(MATERIALS.FOOD, 5);
         Play.Days(1);
         Assert.Contains("Nous n'avons plus de nourriture en stock.", Player.Show("MessageManager"));
@@ -87,17 +87,12 @@ public class JobTests
         Base.Build(Building.Building_BPO.Laboratory);
         Play.SetValue(MATERIALS.FOOD, 100);
         Play.Days(1);
-        Assert.Equal(90 + (production + 1) * 24, Play.Value(MATERIALS.FOOD));
+        Assert.Equal(90 + 24, Play.Value(MATERIALS.FOOD));
 
-        int lost = 0;
-        for (int day = 0; day < 60 && lost == 0; day++)
-        {
-            Play.SetValue(MATERIALS.POPULATION, 45);
-            Play.Days(1);
-            lost = 45 - Play.Value(MATERIALS.POPULATION);
-        }
-        Assert.True(lost > 0);
-        Assert.Contains("nous avons perdu " + lost + " employés", Player.Show("MessageManager"));
+        Play.SetValue(MATERIALS.POPULATION, 45);
+        for (int day = 0; day < 60 && Play.Value(MATERIALS.POPULATION) == 45; day++) Play.Days(1);
+        Assert.Equal(35, Play.Value(MATERIALS.POPULATION));
+        Assert.Contains("nous avons perdu 10 employés", Player.Show("MessageManager"));
 
         Play.SetValue(FACTIONS.HUMANS_SHADOW_COUNCIL, 5);
         for (int day = 0; day < 10; day++) Play.Days(1);
@@ -122,15 +117,16 @@ public class JobTests
         Building tile = BaseManagement.Building_List[7, 8];
         Assert.True(tile.IsExcavated);
         money = Play.Value(MATERIALS.MONEY);
-        int maxEnergy = LevelValue.GetMaxValue(MATERIALS.ENERGY);
         Play.Do("click BPO(Generator)", "click Build");
         Assert.Equal(money - 450, Play.Value(MATERIALS.MONEY));
         Play.Days(1);
         Assert.InRange(tile.LogoImage.fillAmount, 0.3f, 0.5f);
         Play.Days(2);
         Assert.True(tile.ConstructionFinished);
-        Assert.Equal(maxEnergy + 100, LevelValue.GetMaxValue(MATERIALS.ENERGY));
+        Assert.Equal(110, Play.Value(MATERIALS.ENERGY));
         Assert.Contains("Generator", Player.Show("BuildingDetail"));
+        Play.Do("click MissionTab", "click Premiers pas", "wait 1");
+        Assert.Contains("Niveaux d'energie: 110 / 100", Player.Show("Objectives"));
         Play.Do("set Zoom 0.25");
         Player.Wait(1);
         Assert.Equal(0.75f, game.BaseManager.MAPAnchor.localScale.x);
@@ -141,7 +137,7 @@ public class JobTests
     {
         Game game = Play.Load();
         Assert.Equal(7, Player.Show("Missions").Split('\n').Length);
-        Assert.Contains("Niveaux d'energie: " + Play.Value(MATERIALS.ENERGY) + " / 100", Player.Show("Objectives"));
+        Assert.Contains("Niveaux d'energie: 10 / 100", Player.Show("Objectives"));
 
         Play.Do("click Trouver des alliés");
         Play.SetValue(FACTIONS.LIGHT_ALF, 40);
@@ -151,7 +147,7 @@ public class JobTests
         Assert.Same(Text_Mission.Mission_Validation_Dialogue[Language.French][Text_Mission.MissionName.MakeSomeAllies], DialogueReader.GetDialogue());
         Assert.DoesNotContain("Trouver des alliés", Player.Show("Missions"));
 
-        ExpeditionManager.ExpeditionNumberAuto = Math.Max(1, ExpeditionManager.ExpeditionNumberAuto);
+        ExpeditionManager.ExpeditionNumberAuto = 1;
         Play.SetValue(MATERIALS.ARTIFACTS, 5);
         Play.Do("click Première expédition");
         Player.Wait(2);
@@ -175,19 +171,18 @@ public class JobTests
     [Fact]
     public void ExpeditionLeavesCountsDownIsRecalledAndComesBack()
     {
-        Play.Load();
-        int population = Play.Value(MATERIALS.POPULATION);
-        Play.Do("click ExpeditionTab", "set Population 10", "set Name Alpha", "set Duration 2", "click Launch");
-        Assert.Equal(population - 10, Play.Value(MATERIALS.POPULATION));
+        Play.Load(seed: 34);
+        Play.SetValue(MATERIALS.POPULATION, 50);
+        Play.Do("click ExpeditionTab", "set Population 40", "set Name Alpha", "set Duration 2", "click Launch");
+        Assert.Equal(10, Play.Value(MATERIALS.POPULATION));
         Player.Wait(2);
         Assert.Contains("Overview: Alpha : Fini dans  1et", Player.Show("Active"));
         Assert.Contains("Expéditions en cours:1/1", Player.Show("Counter"));
-        Play.Days(0.5);
-        Play.Do("click Rappeler");
+        Play.Do("click IncreaseSpeed", "click IncreaseSpeed", "click IncreaseSpeed", "click IncreaseSpeed", "wait 100", "click Rappeler");
         Player.Wait(1);
         Assert.Contains("Retour en cours", Player.Show("Active"));
         Play.Days(0.2);
-        Assert.True(Play.Value(MATERIALS.POPULATION) > population - 10);
+        Assert.Equal(43, Play.Value(MATERIALS.POPULATION));
         Assert.Contains("Alpha", Player.Show("Archive"));
         Play.Do("click Rapport");
         Assert.Contains("Report: Alpha / Leur dernier rapport :", Player.Show("Detail"));
@@ -245,12 +240,13 @@ public class JobTests
     public void TooltipShowsComputedTextWhileHoveringAGauge()
     {
         Play.Load();
+        Play.SetValue(MATERIALS.FOOD, 150);
+        Play.SetValue(MATERIALS.POPULATION, 20);
         Play.Do("hover MONEY");
         Assert.Equal("Text: Argent", Player.Show("ToolTip"));
         Play.Do("hover FOOD");
         Player.Wait(1);
-        string days = Game.GetTimeBeforeStarvation();
-        Assert.Equal("Text: Nourriture /  Temps avant famine: " + days, Player.Show("ToolTip"));
+        Assert.Equal("Text: Nourriture /  Temps avant famine: 15jour", Player.Show("ToolTip"));
         Play.Do("leave FOOD");
         Player.Wait(12);
         Assert.Equal("nothing named ToolTip", Player.Show("ToolTip"));
@@ -259,7 +255,7 @@ public class JobTests
     [Fact]
     public void MainMenuStopsTheGameAndStartsANewOneWithoutTutorial()
     {
-        Game game = Play.Load();
+        Game game = Play.Load(seed: 3);
         Play.Do("click DisplayMainMenu");
         Assert.True(Play.Front(game.MainMenu));
         int food = Play.Value(MATERIALS.FOOD);
@@ -271,7 +267,20 @@ public class JobTests
         Assert.True(Game.skipTuto);
         Assert.True(Play.Front(game.GameScreen));
         Play.Days(1);
-        Assert.NotEqual(food, Play.Value(MATERIALS.FOOD));
+        Assert.Equal(120, Play.Value(MATERIALS.FOOD));
+    }
+
+    [Fact]
+    public void NewGameAfterTheTutorialRunsTheDailyUpdate()
+    {
+        Game game = Play.Load(skipTutorial: false);
+        Tutorial.SkipIntro();
+        Tutorial.PlayRemainingSteps(5);
+        Play.Do("click DisplayMainMenu", "click Nouvelle partie");
+        Player.Wait(5);
+        Assert.True(Play.Front(game.GameScreen));
+        Play.Days(1);
+        Assert.Equal(130, Play.Value(MATERIALS.FOOD));
     }
 
     [Fact]

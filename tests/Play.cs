@@ -7,13 +7,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Loads the game's scene anew, as a player starting the program, and drives it through
-/// the player's commands. The game's statics live on across loads, as in Unity: the flags that a
-/// start depends on are set as a fresh program has them.</summary>
+/// the player's commands. The game's statics live on across loads, as in Unity: each one that the
+/// game changes and a test reaches is set as a fresh program has it, so that no result depends on
+/// the tests' order.</summary>
 static class Play
 {
     static readonly object[] Ids = Enum.GetValues(typeof(FACTIONS)).Cast<object>().Concat(Enum.GetValues(typeof(MATERIALS)).Cast<object>()).ToArray();
     static readonly int[] StartValues = Ids.Select(LevelValue.GetValue).ToArray();
     static readonly int[] StartMaxima = Ids.Select(LevelValue.GetMaxValue).ToArray();
+    static readonly DateTime StartDate = GlobalGameVariables.date;
 
     public static Game Load(bool skipTutorial = true, int seed = 1)
     {
@@ -30,7 +32,12 @@ static class Play
         GlobalGameVariables.SceneIsLoaded = true;
         GlobalGameVariables.PauseActive = false;
         GlobalGameVariables.GameSpeed = 8;
+        GlobalGameVariables.date = StartDate;
         GlobalGameVariables.MaxAllowedExpedition = 1;
+        GlobalGameVariables.FoodProductionPerHour = 0;
+        GlobalGameVariables.WoundRecoveryRatio = 0.25f;
+        GlobalGameVariables.ProtectedPopulation = 25;
+        ExpeditionManager.ExpeditionNumberAuto = 0;
         Game game = MainScene.Load();
         Player.Wait(3);
         GlobalGameVariables.PauseActive = false;

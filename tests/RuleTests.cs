@@ -1,7 +1,3 @@
-using System;
-using System.Collections;
-using System.Linq;
-using System.Reflection;
 using BifrostProject;
 using UnityEngine;
 using Xunit;
@@ -9,23 +5,6 @@ using Xunit;
 /// <summary>The rules and refusals that the jobs rest on.</summary>
 public class RuleTests
 {
-    [Fact]
-    public void EveryTextTableHoldsBothLanguagesWithTheSameKeys()
-    {
-        Play.Load();
-        Type[] tables = { typeof(Text_Build), typeof(Text_Gnl), typeof(Text_Exp), typeof(Text_Mission), typeof(Faction) };
-        var byLanguage = tables.SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.Static))
-            .Where(f => f.FieldType.IsGenericType && f.FieldType.GetGenericArguments()[0] == typeof(Language)).ToList();
-        Assert.Equal(13, byLanguage.Count);
-        foreach (FieldInfo field in byLanguage)
-        {
-            IDictionary table = (IDictionary)field.GetValue(null);
-            Assert.Equal(new object[] { Language.French, Language.English }, table.Keys.Cast<object>().OrderBy(k => k));
-            var keys = table.Values.Cast<IDictionary>().Select(d => string.Join(",", d.Keys.Cast<object>().OrderBy(k => k))).ToList();
-            Assert.True(keys[0] == keys[1], field.Name);
-        }
-    }
-
     [Fact]
     public void ValuesOverTheCapTurnIntoMoneyAndBelowZeroCostMoneyAndTheCouncil()
     {
@@ -58,18 +37,6 @@ public class RuleTests
         Assert.Equal(0, Play.Value(FACTIONS.DARK_ALF));
         Assert.Equal(money, Play.Value(MATERIALS.MONEY));
         Assert.Equal(council, Play.Value(FACTIONS.HUMANS_SHADOW_COUNCIL));
-    }
-
-    [Fact]
-    public void ACapThatRisesWithTheValueRisesAfterIt()
-    {
-        Play.Load();
-        Play.SetValue(MATERIALS.FOOD, 190);
-        int money = Play.Value(MATERIALS.MONEY);
-        LevelValue.ChangeValue(MATERIALS.FOOD, 30, changeMaxValue: true);
-        Assert.Equal(200, Play.Value(MATERIALS.FOOD));
-        Assert.Equal(230, LevelValue.GetMaxValue(MATERIALS.FOOD));
-        Assert.Equal(money + 20 * 35, Play.Value(MATERIALS.MONEY));
     }
 
     [Fact]

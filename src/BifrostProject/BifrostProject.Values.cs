@@ -79,7 +79,7 @@ public	abstract class GeneriqueValueObject
             actualValue = maxValue;
             // Only materials have a money rate: a faction's standing simply stops at its cap.
             if (GetValueID() is MATERIALS)
-            LevelValue.ChangeValue(MATERIALS.MONEY, reste * Game.MATERIAL_TO_MONEY_Multiplier[(MATERIALS)GetValueID()], false );
+                LevelValue.ChangeValue(MATERIALS.MONEY, reste * Game.MATERIAL_TO_MONEY_Multiplier[(MATERIALS)GetValueID()], false );
         }
 
         if (actualValue < 0) //change to 0
@@ -88,8 +88,8 @@ public	abstract class GeneriqueValueObject
             // multiplier of 2 costs 6. A faction's standing simply stops at zero.
             if (GetValueID() is MATERIALS)
             {
-            LevelValue.ChangeValue(MATERIALS.MONEY, (actualValue * Game.MATERIAL_TO_MONEY_Multiplier[(MATERIALS)GetValueID()]) / 2, false);
-            LevelValue.ChangeValue(FACTIONS.HUMANS_SHADOW_COUNCIL, -1, false);
+                LevelValue.ChangeValue(MATERIALS.MONEY, (actualValue * Game.MATERIAL_TO_MONEY_Multiplier[(MATERIALS)GetValueID()]) / 2, false);
+                LevelValue.ChangeValue(FACTIONS.HUMANS_SHADOW_COUNCIL, -1, false);
             }
             actualValue = 0;
         }

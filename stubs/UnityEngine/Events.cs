@@ -35,7 +35,6 @@ namespace UnityEngine.EventSystems
         public PointerEventData(EventSystem eventSystem) { }
     }
 
-    public interface IEventSystemHandler { }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+    public interface IPointerEnterHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler { void OnPointerExit(PointerEventData eventData); }
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideAndDontSave = 61 }
+    public enum HideFlags { HideAndDontSave = 61 }
 
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
@@ -29,7 +29,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object other) => other is Object o ? this == o : other is null && destroyed;
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name + " (" + GetType().Name + ")";
 
         public static void Destroy(Object obj) => Engine.Destroy(obj);
         public static T Instantiate<T>(T original) where T : Object => Engine.Instantiate(original, null);
@@ -76,7 +75,6 @@ namespace UnityEngine
         bool m_ActiveSelf = true;
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -160,8 +158,7 @@ namespace UnityEngine
             set => localPosition = m_Parent is null ? value : value - m_Parent.position;
         }
 
-        public void SetParent(Transform parent) => SetParent(parent, true);
-        public void SetParent(Transform parent, bool worldPositionStays)
+        public void SetParent(Transform parent)
         {
             Move(parent);
             Engine.AwakeTree(gameObject);

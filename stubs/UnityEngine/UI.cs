@@ -15,16 +15,15 @@ namespace UnityEngine.UI
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) => canvasRenderer.SetAlpha(alpha);
     }
 
-    public abstract class MaskableGraphic : Graphic { }
-
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         public string text = string.Empty;
     }
 
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
+        /// <summary>The default, 0, is not Filled: an image is filled only when set so.</summary>
+        public enum Type { Filled = 3 }
         public Sprite sprite;
         public Type type;
         public float fillAmount = 1;
@@ -97,9 +96,8 @@ namespace UnityEngine.UI
         public Vector2 normalizedPosition;
     }
 
-    public abstract class LayoutGroup : MonoBehaviour { }
-    public class HorizontalLayoutGroup : LayoutGroup { }
-    public class GridLayoutGroup : LayoutGroup
+    public class HorizontalLayoutGroup : MonoBehaviour { }
+    public class GridLayoutGroup : MonoBehaviour
     {
         public int constraintCount;
     }

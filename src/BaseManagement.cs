@@ -178,26 +178,27 @@ public class BaseManagement : MonoBehaviour {
         Building.BuildingObject current_BPO_Value = Building.BuildingValuesList[ActiveBPO];
 
 
-
+        IsBuildable = true;
         //firstly the easy way, some checks for obvious imposibilities
         if (ActiveBPO != Building.Building_BPO.None)
         {
             if (LevelValue.GetValue(MATERIALS.ENERGY) < current_BPO_Value.energyConsuption)
             {
+                IsBuildable = false;
                 ValidateButton.image.color = new Color(255, 80, 00, 255);
 
                 ErrorMessage = Text_Build.ErrorMessages[Game.SelectedLanguage][Building.BuildInfoMessageType.NE_Energy];
             }
         }
 
-        // IsPayable and IsBuildable start out true on every step and can only be turned false
-        // below. When several checks fail, the message set last is the one that stays.
+        // IsPayable and IsBuildable start out true on every step (IsBuildable before the energy
+        // check) and can only be turned false after. When several checks fail, the message set
+        // last is the one that stays.
         IsPayable = true;
         if (LevelValue.GetValue(MATERIALS.MONEY) < current_BPO_Value.cost)
         {
             IsPayable = false;
         }
-        IsBuildable = true;
         if (ActiveSlot != null)
         {
             // Slot checks only apply to excavated tiles. Unexcavated tiles are left to the
@@ -296,7 +297,7 @@ public class BaseManagement : MonoBehaviour {
     /// </summary>
     public void DestroyBuildingCaller()
     {
-        if (ActiveSlot.bpo == Building.Building_BPO.Bifrost)
+        if (ActiveSlot != null && ActiveSlot.bpo == Building.Building_BPO.Bifrost)
         {
             MessageManager.SendGlobalMessage(Text_Build.ErrorMessages[Game.SelectedLanguage][Building.BuildInfoMessageType.Destroying_Bifrost], MessageImportance.error);
             return;
@@ -305,6 +306,7 @@ public class BaseManagement : MonoBehaviour {
         else
         {
             ActiveBPO = Building.Building_BPO.Excavate; ; //set to excavate to destroy building
+            FixedUpdate(); // checks the slot again for Excavate before BuildBPO reads IsBuildable
             BuildBPO();
         }
 

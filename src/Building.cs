@@ -253,7 +253,7 @@ public class Building : MonoBehaviour
                 // fill. A duration of 0 would divide by zero here.
                 float progression = 1 - ((float)Temps / (BuildingValuesList[bpo].duration*60));
                 // IsConstruted is set only by non-excavate builds, so this branch tracks buildings
-                // and the branch below tracks digging.
+                // and the branch below tracks digging, of new ground or of a demolished building.
                 if (IsExcavated && IsConstruted && !ConstructionFinished)
                 {
                     if (Temps <= 0)
@@ -273,7 +273,7 @@ public class Building : MonoBehaviour
                         LogoImage.fillAmount = progression;
                     }
                 }
-                else if (bpo == Building_BPO.Excavate && !IsExcavated)
+                else if (bpo == Building_BPO.Excavate && IsActivelyBuilding)
                 {
 
 
@@ -359,8 +359,9 @@ public class Building : MonoBehaviour
         
 
         // Object keeps the values of the type being built. Select and the detail panel read it
-        // later.
+        // later. A new build is not finished, whatever stood on the tile before.
         Object = BuildingValuesList[bpo];
+        ConstructionFinished = false;
         if (IsForced)
         {
             // A forced build skips adjacency and timing. It marks the tile excavated so the branch
@@ -433,7 +434,7 @@ public class Building : MonoBehaviour
         if (IsBPO)
         {
             BaseManager.ActiveBPO = bpo; //use case : unknow/fresly unlocked bpo
-            if (bpo != Building_BPO.None || bpo != Building_BPO.Excavate)
+            if (bpo != Building_BPO.None && bpo != Building_BPO.Excavate)
             {
                 BaseManager.BPODetail.text = BuildingValuesList[bpo].GetDescription(IsBPO);
             }

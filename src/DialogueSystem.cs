@@ -164,10 +164,8 @@ public class DialogueReader : MonoBehaviour
             {
                 if (!GameMethodes.IsEmpty(AlreadyDoneText) && !GameMethodes.IsEmpty(textHolder.text))
                 {
-                    // Strips what has already been typed to find the rest. This relies on
-                    // AlreadyDoneText being a prefix of text; when text repeats earlier content,
-                    // Replace can remove more than the typed part.
-                    tempText = text.Replace(AlreadyDoneText, string.Empty);
+                    // What has already been typed is a prefix of text: the rest follows it.
+                    tempText = text.Substring(AlreadyDoneText.Length);
                 }
                 else
                 {
@@ -281,6 +279,7 @@ public class DialogueReader : MonoBehaviour
     /// </summary>
     public void ApplyChoice(Choice choice)
     {
+        DialogueObject dialogue = DialogueValue;
         ChoiceMade = choice;
         waiter = 0;
         textValue = 0;
@@ -289,13 +288,13 @@ public class DialogueReader : MonoBehaviour
             LevelValue.ChangeValue(kvp.Key, kvp.Value, false);
         }
         GameMethodes.DestroyAllChildren(ChoicePanel.gameObject);
-        // EndConversation nulls DialogueValue through ResetHolder, so when EndRightAfterChoice is
-        // set, the ReturnToMainMenu check that follows throws.
-        if (DialogueValue.EndRightAfterChoice)
+        // EndConversation nulls DialogueValue through ResetHolder, so the dialogue is read from
+        // the copy taken first.
+        if (dialogue.EndRightAfterChoice)
         {
             EndConversation();
         }
-        if (DialogueValue.ReturnToMainMenu)
+        if (dialogue.ReturnToMainMenu)
         {
             GlobalGameVariables.GameObject.DisplayMainMenu();
         }
@@ -395,11 +394,11 @@ public class DialogueObject
     }
 
     /// <summary>
-    /// The integer part of the value is the start index. The count casts the fraction to int before
-    /// multiplying by 10, so it is always 0. For example, 2.3 gives GetRange(2, 0).
+    /// The integer part of the value is the start index and the first decimal the count. For
+    /// example, 2.3 gives GetRange(2, 3).
     /// </summary>
     public List<string> getPostChoicetext(KeyValuePair<string, float> ChoiceMade)
     {
-        return PostChoicetexts.GetRange((int)System.Math.Truncate(ChoiceMade.Value), (int)(ChoiceMade.Value - (int)System.Math.Truncate(ChoiceMade.Value)) * 10);
+        return PostChoicetexts.GetRange((int)System.Math.Truncate(ChoiceMade.Value), Mathf.RoundToInt((ChoiceMade.Value - (int)System.Math.Truncate(ChoiceMade.Value)) * 10));
     }
 }

@@ -163,7 +163,9 @@ public class Expedition : MonoBehaviour {
         {
             if (isfirst)
                 isfirst = false;
-            ExpeditionOverview.text += " "+ dif.Days + Text_Gnl.Text_General[Game.SelectedLanguage][Text_Gnl.Text_Gnl_ID.AND] + " ";
+            ExpeditionOverview.text += dif.Days + " " + Text_Gnl.Text_General[Game.SelectedLanguage][Text_Gnl.Text_Gnl_ID.DAY];
+            if (dif.Days > 1)
+                ExpeditionOverview.text += "s";
         }
 
         if (dif.Hours > 0)

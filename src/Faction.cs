@@ -151,7 +151,7 @@ public class Faction : MonoBehaviour {
 			choice1 =new Choice(Affirmation,postChoice);
             choice1.AddConsequence(MATERIALS.MONEY, 0);
             choice1.AddConsequence(FactionID, UnityEngine.Random.Range(-1, 3));
-            choice1.AddConsequence(rscToExchange, (int)(qtyAsked*0.5));
+            choice1.AddConsequence(rscToExchange, (int)(qtyAsked*0.7));
             choice1.AddConsequence(this, (UnityEngine.Random.Range(-5, 0)));
         }
         else

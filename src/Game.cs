@@ -359,16 +359,18 @@ public class Game : MonoBehaviour {
                 {
                     CouncilTrustLevelDisplease++;
                     Debug.Log ("Lost a day");
-                    // From the tenth displeased day on, this branch fires on every later daily
-                    // tick while the gauge stays low, and it pauses the game each time.
-                    if (CouncilTrustLevelDisplease >= 10)
+                    // On the tenth displeased day the warning pauses the game once and grants the
+                    // days it announces; each later displeased day spends one, and once none is
+                    // left the game over pauses the game.
+                    if (CouncilTrustLevelDisplease >= 10 && (SecondChance || --DaysToCorrect < 0))
                     {
                         GameMethodes.PauseGame (true);
                         // SecondChance starts true, so the warning is built before it is read
                         // below.
                         if (SecondChance == true) { // On set le DialogueObject pour obtenir un court délai de dernière chance pour corriger la situation
                             Debug.Log ("on configure le dialogue de seconde chance");
-                            DaysToCorrect = ConfigurePreGameOverDialogue (); }
+                            DaysToCorrect = ConfigurePreGameOverDialogue () + 10;
+                            SecondChance = false; }
 
                         if (DaysToCorrect >= 0) { Debug.Log ("on affiche le dialogue de seconde chance");
                             DialogueReader.Read (PreGameOverDialogue); // On montre le Dialogue avertissant le joueur de son délai
@@ -405,18 +407,18 @@ public class Game : MonoBehaviour {
         if (DemoIsEnded) {
             ToBeContinuedPanel.raycastTarget = true;
             ToBeContinuedPanel.gameObject.SetActive (true);
-            // Colour channels run from 0 to 1, so these checks against 235 and 255 are always
-            // true. Alpha simply grows by 0.1 each fixed step until Unity clamps it at 1.
-            if (ToBeContinuedPanel.color.a < 235f) {
+            // Colour channels run from 0 to 1: the panel's alpha grows by 0.1 each fixed step
+            // while below 235/255, that of its first child image and of its texts while below 1.
+            if (ToBeContinuedPanel.color.a < 235f / 255f) {
                 ToBeContinuedPanel.color += new Color (0, 0, 0, 0.1f);
                 // Index 1 is taken because GetComponentsInChildren includes the panel's own Image
                 // at index 0, so the panel needs at least one child Image.
-                if (ToBeContinuedPanel.GetComponentsInChildren<Image> () [1].color.a < 255f) {
+                if (ToBeContinuedPanel.GetComponentsInChildren<Image> () [1].color.a < 1f) {
                     ToBeContinuedPanel.GetComponentsInChildren<Image> () [1].color += new Color (0, 0, 0, 0.1f);
                 }
             }
             foreach (Text texts in ToBeContinuedPanel.GetComponentsInChildren<Text>()) {
-                if (texts.color.a <= 255f)
+                if (texts.color.a < 1f)
                     texts.color = texts.color + new Color (0, 0, 0, 0.1f);
             }
         }
@@ -534,8 +536,8 @@ public class Game : MonoBehaviour {
     public static string GetTimeBeforeStarvation () {
         // Days left = food / (population / 2), since daily consumption is half the population.
         // Food 150 and population 20 gives 15. This is integer division before rounding, so
-        // RoundToInt has no effect, and a population of 0 throws DivideByZeroException.
-        return (Mathf.RoundToInt (LevelValue.GetValue (MATERIALS.FOOD) * 2 / LevelValue.GetValue (MATERIALS.POPULATION)) + Text_Gnl.Text_General [SelectedLanguage] [Text_Gnl.Text_Gnl_ID.DAY]);
+        // RoundToInt has no effect. A population of 0, like 1, eats nothing; it is counted as 1.
+        return (Mathf.RoundToInt (LevelValue.GetValue (MATERIALS.FOOD) * 2 / Mathf.Max (1, LevelValue.GetValue (MATERIALS.POPULATION))) + Text_Gnl.Text_General [SelectedLanguage] [Text_Gnl.Text_Gnl_ID.DAY]);
     }
 
     internal void ResetPanelPlacement () {

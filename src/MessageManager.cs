@@ -36,9 +36,9 @@ public class MessageManager : MonoBehaviour {
 	public static void SendGlobalMessage(string message,MessageImportance importance)
 	{	
 		Debug.Log(importance+" : "+message);
-		// The text is compared only with the slot about to be reused. If it matches, nothing is
-		// shown.
-		if(Object.ListMessage[0].MessageValue.text != message)
+		// The text is compared only with the slot about to be reused. If that slot still shows
+		// it, nothing is shown.
+		if(!Object.ListMessage[0].gameObject.activeSelf || Object.ListMessage[0].MessageValue.text != message)
 		{
 			Message M=Object.ListMessage [0];
 			M.Configure(message,importance);

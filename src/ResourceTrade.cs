@@ -62,6 +62,8 @@ public class ResourceTrade : MonoBehaviour {
 
     public void Confirm(){
         List<Toggle> selection = new List<Toggle>(itemselection.ActiveToggles());
+        if (selection.Count == 0)
+            return;
         MATERIALS temp_rsc = selection[0].GetComponent<VALUEObject>().value;
         int tempQty = (int)qtySelection.value;
 

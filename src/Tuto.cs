@@ -77,9 +77,8 @@ public class Tuto : MonoBehaviour
         }
         if (textValue != TutoText.text)
         {
-            // The remaining text is what is left once the shown prefix is removed; this assumes
-            // the shown text is always a prefix of the stored text.
-            string substractedText = textValue.Replace(TutoText.text, string.Empty);
+            // The shown text is a prefix of the stored text: the remaining text follows it.
+            string substractedText = textValue.Substring(TutoText.text.Length);
             TutoText.text += substractedText[0];
             // After speedDisplay, up to three letters are appended per tick instead of one.
             if (stepSize != 1)//so jump letters
@@ -139,8 +138,9 @@ public class Tuto : MonoBehaviour
             }
 
 
-            // The step ends only when the mask, the character and the bubble have all faded out.
-            if (pc1 && pc2 && pc3)
+            // The step ends only when the mask, the character and the bubble have all faded out,
+            // once.
+            if (pc1 && pc2 && pc3 && !IsEnded)
             {
                 IsEnded = true;
                 GetComponent<CanvasRenderer>().DisableRectClipping();

@@ -62,7 +62,7 @@ public class TutoManager : MonoBehaviour
                 }
                 // Once a step is played the index moves on, and on the next tick that step is
                 // shown.
-                if (IsTutoActive || TutoList[ActiveTuto] == null)
+                if (IsTutoActive && TutoList[ActiveTuto] != null)
                 {
                     if (TutoList[ActiveTuto].hasBeenPlayed)
                     {

@@ -38,12 +38,16 @@ public class JobTests
     public void TutorialShowsItsStepsWithTheirPanelsThenEnds()
     {
         Game game = Play.Load(skipTutorial: false);
+        UnityEngine.UI.Text first = game.tutoManager.TutoList[0].TutoText;
+        first.text = "..." + first.text;
+        string whole = first.text;
         Tutorial.SkipIntro();
         Player.Wait(10);
         Play.Do("click Bubble");
         Player.Wait(10);
         Assert.True(Player.Show("Tuto1").Split('\n').First(l => l.StartsWith("Text:")).Length > 30);
         Player.Wait(100);
+        Assert.Equal(whole, first.text);
         Play.Do("click Next");
         Player.Wait(3);
         Assert.Equal(game.tutoManager.transform.GetSiblingIndex() - 1, game.BaseManager.transform.GetSiblingIndex());
@@ -97,10 +101,15 @@ public class JobTests
         Play.SetValue(FACTIONS.HUMANS_SHADOW_COUNCIL, 5);
         for (int day = 0; day < 10; day++) Play.Days(1);
         Assert.Contains("Nous vous informons que vous n'avez pas atteint vos objectifs minimaux...", DialogueReader.GetDialogue().PreChoicetext);
+        Assert.Contains(DialogueReader.GetDialogue().PreChoicetext, line => line.Contains("vous avez 10 jours"));
         Play.EndDialogue();
         DateTime before = GlobalGameVariables.date;
         Player.Wait(2);
         Assert.True(GlobalGameVariables.date > before);
+        for (int day = 0; day < 10; day++) Play.Days(1);
+        Assert.Null(DialogueReader.GetDialogue());
+        Play.Days(1);
+        Assert.Contains("C'est pourquoi nous avons décidé de vous retirer le commandement du projet.", DialogueReader.GetDialogue().PreChoicetext);
     }
 
     [Fact]
@@ -130,6 +139,13 @@ public class JobTests
         Play.Do("set Zoom 0.25");
         Player.Wait(1);
         Assert.Equal(0.75f, game.BaseManager.MAPAnchor.localScale.x);
+
+        Play.Do("click Building(7/8)", "click Détruire");
+        Play.Days(2);
+        Play.Do("wait 1", "click BPO(Barracks)", "wait 1", "click Build");
+        Play.Days(2);
+        Assert.True(tile.ConstructionFinished);
+        Assert.Equal(60, LevelValue.GetMaxValue(MATERIALS.POPULATION));
     }
 
     [Fact]
@@ -176,7 +192,7 @@ public class JobTests
         Play.Do("click ExpeditionTab", "set Population 40", "set Name Alpha", "set Duration 2", "click Launch");
         Assert.Equal(10, Play.Value(MATERIALS.POPULATION));
         Player.Wait(2);
-        Assert.Contains("Overview: Alpha : Fini dans  1et", Player.Show("Active"));
+        Assert.Contains("Overview: Alpha : Fini dans 1 jour et 23 heures et 59 minutes", Player.Show("Active"));
         Assert.Contains("Expéditions en cours:1/1", Player.Show("Counter"));
         Play.Do("click IncreaseSpeed", "click IncreaseSpeed", "click IncreaseSpeed", "click IncreaseSpeed", "wait 100", "click Rappeler");
         Player.Wait(1);
@@ -202,7 +218,13 @@ public class JobTests
 
         Play.SetValue(MATERIALS.MONEY, 400);
         Play.SetValue(MATERIALS.FOOD, 150);
-        Play.Do("click AskRsc", "set TradeFOOD true", "wait 1", "set Quantity 100", "click Confirm");
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Error;
+        Console.SetError(log);
+        Play.Do("click AskRsc", "set TradeMONEY false", "click Confirm");
+        Console.SetError(console);
+        Assert.DoesNotContain("Error:", log.ToString());
+        Play.Do("set TradeFOOD true", "wait 1", "set Quantity 100", "click Confirm");
         Player.Wait(300);
         string offers = Player.Show("Choices");
         Assert.Contains("Label: Nous vous en proposons 70 pour 350$ en or?", offers);
@@ -291,6 +313,8 @@ public class JobTests
         Player.Wait(3);
         Assert.True(game.ToBeContinuedPanel.gameObject.activeSelf);
         Assert.InRange(game.ToBeContinuedPanel.color.a, 0.25f, 0.35f);
+        Player.Wait(20);
+        Assert.InRange(game.ToBeContinuedPanel.color.a, 0.9f, 1.01f);
         StringWriter output = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(output);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BifrostProject;
 using UnityEngine;
 using Xunit;
@@ -37,6 +38,9 @@ public class RuleTests
         Assert.Equal(0, Play.Value(FACTIONS.DARK_ALF));
         Assert.Equal(money, Play.Value(MATERIALS.MONEY));
         Assert.Equal(council, Play.Value(FACTIONS.HUMANS_SHADOW_COUNCIL));
+        Play.SetValue(FACTIONS.HUMANS_SHADOW_COUNCIL, 0);
+        LevelValue.ChangeValue(FACTIONS.HUMANS_SHADOW_COUNCIL, -1);
+        Assert.Equal(0, Play.Value(FACTIONS.HUMANS_SHADOW_COUNCIL));
     }
 
     [Fact]
@@ -55,6 +59,10 @@ public class RuleTests
         Play.Do("click Building(7/7)", "click Détruire");
         Assert.Contains("Vous ne pouvez détruire le Bifrost", Player.Show("MessageManager"));
         Assert.Equal(Building.Building_BPO.Bifrost, BaseManagement.Building_List[7, 7].bpo);
+
+        Play.SetValue(MATERIALS.MONEY, 300);
+        Play.Do("click BPO(Generator)", "click Building(7/8)", "wait 1", "click Excavate");
+        Assert.Equal(150, Play.Value(MATERIALS.MONEY));
     }
 
     [Fact]
@@ -98,5 +106,21 @@ public class RuleTests
         Assert.Equal(string.Empty, Player.Show("Choices"));
         Play.Do("wait 200", "click Terminer");
         Assert.Null(DialogueReader.GetDialogue());
+    }
+
+    [Fact]
+    public void ADialogueTypesItsLinesWholeAndAChoiceCanEndItAndOpenTheMenu()
+    {
+        Game game = Play.Load();
+        Choice choice = new Choice("Compris", new List<string>());
+        choice.AddConsequence(MATERIALS.MONEY, -10);
+        DialogueObject dialogue = new DialogueObject(null, new List<string> { "... Allô ?" }, new List<Choice> { choice }, true);
+        dialogue.ReturnToMainMenu = true;
+        game.GenerateDialog(dialogue);
+        Player.Wait(100);
+        Assert.Contains("Text: ... Allô ?", Player.Show("DialogueReader"));
+        Play.Do("click Compris");
+        Assert.Null(DialogueReader.GetDialogue());
+        Assert.True(Play.Front(game.MainMenu));
     }
 }

@@ -97,7 +97,8 @@ namespace BifrostProject
 
         public static object GetRandomValue(this Enum enumeration)
         {
-            int nextindex = Enum.GetValues(enumeration.GetType()).Length - 1;
+            // Random.Range with ints excludes the upper bound, so Length makes every value reachable.
+            int nextindex = Enum.GetValues(enumeration.GetType()).Length;
 
             nextindex = UnityEngine.Random.Range(0, nextindex);
 
@@ -157,14 +158,14 @@ namespace BifrostProject
         }
 
         /// <summary>
-        /// Adds two uniform draws, so the result peaks in the middle. For example, min 0 and max 10
-        /// give OneHalf 5. Each draw is then 0..4, and the sum is 0..8, most often 4.
+        /// Adds two uniform draws to min, so the result peaks in the middle. For example, min 0 and
+        /// max 10 give OneHalf 5. Each draw is then 0..4, and the sum is 0..8, most often 4.
         /// </summary>
         public static int getRandomNumberInRangeNotEquiprobable(int min, int max)
         {
             int delta = max - min;
-            int OneHalf = (int)Math.Round((double)max / 2);
-            return UnityEngine.Random.Range(min, OneHalf) + UnityEngine.Random.Range(min, OneHalf);
+            int OneHalf = (int)Math.Round((double)delta / 2);
+            return min + UnityEngine.Random.Range(0, OneHalf) + UnityEngine.Random.Range(0, OneHalf);
 
         }
 

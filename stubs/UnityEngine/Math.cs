@@ -71,6 +71,7 @@ namespace UnityEngine
         public static int Abs(int value) => Math.Abs(value);
         public static int CeilToInt(float f) => (int)Math.Ceiling(f);
         public static int RoundToInt(float f) => (int)Math.Round(f);
+        public static int Max(int a, int b) => Math.Max(a, b);
         public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
     }

@@ -23,7 +23,7 @@ public class DialogueReader : MonoBehaviour
 
     public List<Button> ChoiceList = new List<Button>();
 
-    private string tempText = string.Empty;
+    private string remainingText = string.Empty;
     private string AlreadyDoneText = string.Empty;
 
     [SerializeField]
@@ -165,16 +165,16 @@ public class DialogueReader : MonoBehaviour
                 if (!GameMethodes.IsEmpty(AlreadyDoneText) && !GameMethodes.IsEmpty(textHolder.text))
                 {
                     // What has already been typed is a prefix of text: the rest follows it.
-                    tempText = text.Substring(AlreadyDoneText.Length);
+                    remainingText = text.Substring(AlreadyDoneText.Length);
                 }
                 else
                 {
-                    tempText = text;
+                    remainingText = text;
                 }
                 GameMethodes.ScrollToBottom(textHolder.GetComponentInParent<ScrollRect>());
                 // Nothing left to type, so the line is finished and the counter path takes over on
                 // the next step.
-                if (tempText.Length <= 0)
+                if (remainingText.Length <= 0)
                 {
                     this.isDone = true;
                     AlreadyDoneText = string.Empty;
@@ -182,14 +182,14 @@ public class DialogueReader : MonoBehaviour
                 else if (quickText)
                 {
                     quickText = false;
-                    textHolder.text += tempText;
-                    AlreadyDoneText += tempText;
+                    textHolder.text += remainingText;
+                    AlreadyDoneText += remainingText;
                 }
                 else
                 {
                     // One character per fixed step.
-                    textHolder.text += tempText[0];
-                    AlreadyDoneText += tempText[0];
+                    textHolder.text += remainingText[0];
+                    AlreadyDoneText += remainingText[0];
                 }
             }
             else
@@ -204,32 +204,32 @@ public class DialogueReader : MonoBehaviour
                         {
                             if (DialogueValue.IsDialogueOnly)
                             {
-                                Button v = Instantiate(PrefabChoice, ChoicePanel.transform);
+                                Button endButton = Instantiate(PrefabChoice, ChoicePanel.transform);
                                 // This label is hard-coded in French and is not taken from the
                                 // language tables.
-                                v.GetComponentInChildren<Text>().text = "Transmission Terminée";
-                                v.onClick.AddListener(() =>
+                                endButton.GetComponentInChildren<Text>().text = "Transmission Terminée";
+                                endButton.onClick.AddListener(() =>
                                 {
                                     EndConversation();
                                 });
-                                ChoiceList.Add(v);
+                                ChoiceList.Add(endButton);
                             }
                             else
                             {
                                 foreach (Choice c in DialogueValue.ChoiceValues)
                                 {
-                                    Button i = Instantiate(PrefabChoice, ChoicePanel.transform);
-                                    i.GetComponentInChildren<Text>().text = c.ChoiceText;
+                                    Button choiceButton = Instantiate(PrefabChoice, ChoicePanel.transform);
+                                    choiceButton.GetComponentInChildren<Text>().text = c.ChoiceText;
                                     // The local copy is captured by the lambda so that each button
                                     // applies its own choice.
                                     Choice tempValue = c;
                                     if (!IsChoiceAvailable(c))
-                                        i.interactable = false;
-                                    i.onClick.AddListener(() =>
+                                        choiceButton.interactable = false;
+                                    choiceButton.onClick.AddListener(() =>
                                     {
                                         ApplyChoice(tempValue);
                                     });
-                                    ChoiceList.Add(i);
+                                    ChoiceList.Add(choiceButton);
                                 }
                             }
                             ChoiceDisplayed = true;
@@ -296,7 +296,7 @@ public class DialogueReader : MonoBehaviour
         }
         if (dialogue.ReturnToMainMenu)
         {
-            GlobalGameVariables.GameObject.DisplayMainMenu();
+            GlobalGameVariables.Game.DisplayMainMenu();
         }
     }
 

@@ -53,9 +53,9 @@ public class ExpeditionManager : MonoBehaviour {
             CurrentActiveExpedition += 1;
             MATERIALS randomneededvalue = GameMethodes.GetRandomValue();
 
-            Expedition newEXp = Instantiate(ExpeditionPrefab);
+            Expedition newExpedition = Instantiate(ExpeditionPrefab);
 
-            newEXp.valueNeeded = new List<Toggle>(ExpeditionGoal.ActiveToggles())[0].GetComponent<VALUEObject>().value;
+            newExpedition.valueNeeded = new List<Toggle>(ExpeditionGoal.ActiveToggles())[0].GetComponent<VALUEObject>().value;
             Dictionary<object, int> rsc = new Dictionary<object, int>();
 
             if ((int)PopulationSlider.value == 0)
@@ -63,7 +63,7 @@ public class ExpeditionManager : MonoBehaviour {
 
                 MessageManager.SendGlobalMessage(Text_Exp.ExpMessages[Game.SelectedLanguage][Text_Exp.Text_Exp_Id.NoPop], MessageImportance.error);
                 CurrentActiveExpedition -= 1;
-                Destroy(newEXp.gameObject);
+                Destroy(newExpedition.gameObject);
                 return;
 
             }
@@ -73,25 +73,25 @@ public class ExpeditionManager : MonoBehaviour {
                 LevelValue.ChangeValue(MATERIALS.POPULATION, (int)PopulationSlider.value * -1,false);
             }
 
-            string temp;
+            string expeditionName;
 
             if (GameMethodes.IsEmpty(NameField.text))
             {
-                temp = ("Expedition n° " + ExpeditionNumberAuto);
+                expeditionName = ("Expedition n° " + ExpeditionNumberAuto);
             }
             else
             {
-                temp = NameField.text;
+                expeditionName = NameField.text;
             }
 
-            newEXp.Initialize(rsc,temp,GlobalGameVariables.date.AddDays(TimeSent.value));
+            newExpedition.Initialize(rsc,expeditionName,GlobalGameVariables.date.AddDays(TimeSent.value));
 
             NameField.placeholder.GetComponent<Text>().text = ("Expedition n°" + ExpeditionNumberAuto + " ");
 
-            newEXp.transform.SetParent(ExpeditionHolder);
-            newEXp.transform.SetAsFirstSibling(); //Set Top of gameObject in UI
+            newExpedition.transform.SetParent(ExpeditionHolder);
+            newExpedition.transform.SetAsFirstSibling(); //Set Top of gameObject in UI
 
-            Debug.Log("Sending New Expedition (need:" + newEXp.valueNeeded + ")");
+            Debug.Log("Sending New Expedition (need:" + newExpedition.valueNeeded + ")");
         }
         else
         {

@@ -198,7 +198,7 @@ public class Faction : MonoBehaviour {
 		Choice end = new Choice(endmessage,postChoice);
         newDialog.ChoiceValues.Add(end);
 
-        GlobalGameVariables.GameObject.GenerateDialog(newDialog);
+        GlobalGameVariables.Game.GenerateDialog(newDialog);
 
     }
 
@@ -262,18 +262,18 @@ public class Faction : MonoBehaviour {
         end.AddConsequence(FactionID, -3);
         newDialog.ChoiceValues.Add(end);
 
-        GlobalGameVariables.GameObject.GenerateDialog(newDialog);
+        GlobalGameVariables.Game.GenerateDialog(newDialog);
     }
 
 	public Sprite GetRandomSprite(){
-		int lvlRandom = UnityEngine.Random.Range(0, Characters.Count);
-		List<Sprite> Spls = new List<Sprite> (Characters.Values);
-        if (Spls.Count == 0)
+		int randomIndex = UnityEngine.Random.Range(0, Characters.Count);
+		List<Sprite> sprites = new List<Sprite> (Characters.Values);
+        if (sprites.Count == 0)
         {
             Debug.LogWarning("No Image found for this faction");
             return null;
         }
-		return Spls[lvlRandom];
+		return sprites[randomIndex];
 	}
 	
     public Sprite GetSprite(CharName value)

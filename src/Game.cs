@@ -105,7 +105,7 @@ public class Game : MonoBehaviour {
     /// </summary>
     void Awake () {
         Debug.Log ("Start");
-        GlobalGameVariables.GameObject = this;
+        GlobalGameVariables.Game = this;
 
         ToolTipManager.gameObject.SetActive (true);
 
@@ -456,10 +456,10 @@ public class Game : MonoBehaviour {
 
     public void GenerateDialog () {
         Debug.Log ("jklhjkljkljlk");
-        LevelValue test2 = GameValues[GameMethodes.GetRandomValue()].Display;
+        LevelValue valueDisplay = GameValues[GameMethodes.GetRandomValue()].Display;
         GameMethodes.PauseGame (true);
-        if (test2 != null) {
-            DialogueObject obj = new DialogueObject (test2.logo.sprite);
+        if (valueDisplay != null) {
+            DialogueObject obj = new DialogueObject (valueDisplay.logo.sprite);
             DialogueReader.Read (obj);
             Debug.Log ("qgtshgystghrdfhg");
         }

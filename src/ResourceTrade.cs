@@ -36,8 +36,8 @@ public class ResourceTrade : MonoBehaviour {
         int maxvalue = 0;
         if (selection.Count > 0)
         {
-            MATERIALS temp_rsc = selection[0].GetComponent<VALUEObject>().value;
-            maxvalue = LevelValue.GetValue(temp_rsc);
+            MATERIALS resource = selection[0].GetComponent<VALUEObject>().value;
+            maxvalue = LevelValue.GetValue(resource);
         }
         qtySelection.maxValue = maxvalue;
 
@@ -64,17 +64,17 @@ public class ResourceTrade : MonoBehaviour {
         List<Toggle> selection = new List<Toggle>(itemselection.ActiveToggles());
         if (selection.Count == 0)
             return;
-        MATERIALS temp_rsc = selection[0].GetComponent<VALUEObject>().value;
-        int tempQty = (int)qtySelection.value;
+        MATERIALS resource = selection[0].GetComponent<VALUEObject>().value;
+        int quantity = (int)qtySelection.value;
 
-        Debug.Log("vous avez tenté de vendre" + tempQty + " de " + temp_rsc);
+        Debug.Log("vous avez tenté de vendre" + quantity + " de " + resource);
 
-        if (tempQty != 0 && LevelValue.GetValue(temp_rsc) < tempQty)
+        if (quantity != 0 && LevelValue.GetValue(resource) < quantity)
         {
             MessageManager.SendGlobalMessage("Vous n'avez pas assez de ressources", MessageImportance.error);
             return;
         }
-        faction.MakeTrade(tradeType, temp_rsc, tempQty);
+        faction.MakeTrade(tradeType, resource, quantity);
         
     }
 

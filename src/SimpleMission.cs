@@ -256,7 +256,7 @@ public class SimpleMission : MonoBehaviour {
                     missionState[Text_Mission.MissionName.Recrutement] = true;
 
                     // Completing Recrutement ends the demo.
-                    GlobalGameVariables.GameObject.DemoIsEnded = true;
+                    GlobalGameVariables.Game.DemoIsEnded = true;
 
                     DialogueReader.Read(Text_Mission.Mission_Validation_Dialogue[Game.SelectedLanguage][Text_Mission.MissionName.Recrutement]);
                 }

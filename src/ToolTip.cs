@@ -108,12 +108,12 @@ public class ToolTip : MonoBehaviour , IPointerEnterHandler, IPointerExitHandler
 /// </summary>
 public class ToolTipObject
 {
-    public Func<object> myMethodName;
+    public Func<object> valueMethod;
     public string value = string.Empty;
-    public ToolTipObject(string v, Func<object> myMethodName = null)
+    public ToolTipObject(string v, Func<object> valueMethod = null)
     {
         this.value = v;
-        this.myMethodName = myMethodName;
+        this.valueMethod = valueMethod;
     }
     /// <summary>
     /// This is to get automated string for the tooltip, with an optional method called.
@@ -121,12 +121,12 @@ public class ToolTipObject
     /// <returns></returns>
     public string getObjectString()
     {
-        if (myMethodName != null)
+        if (valueMethod != null)
         {
 
             // The delegate must not return null, or calling ToString on its result throws
             // NullReferenceException.
-            return value + myMethodName().ToString();
+            return value + valueMethod().ToString();
         }
         return value;
     }

@@ -78,15 +78,15 @@ public class Tuto : MonoBehaviour
         if (textValue != TutoText.text)
         {
             // The shown text is a prefix of the stored text: the remaining text follows it.
-            string substractedText = textValue.Substring(TutoText.text.Length);
-            TutoText.text += substractedText[0];
+            string remainingText = textValue.Substring(TutoText.text.Length);
+            TutoText.text += remainingText[0];
             // After speedDisplay, up to three letters are appended per tick instead of one.
             if (stepSize != 1)//so jump letters
             {
-                if (substractedText.Length > 1)
-                    TutoText.text += substractedText[1];
-                if (substractedText.Length > 2)
-                    TutoText.text += substractedText[2];
+                if (remainingText.Length > 1)
+                    TutoText.text += remainingText[1];
+                if (remainingText.Length > 2)
+                    TutoText.text += remainingText[2];
             }
         }
         else if (TutoText.text != string.Empty && textValue != string.Empty && !hasBeenPlayed)
@@ -118,29 +118,29 @@ public class Tuto : MonoBehaviour
             }
 
 
-            bool pc1, pc2, pc3;
-            pc1 = pc2 = pc3 = false;
+            bool maskFaded, characterGone, bubbleFaded;
+            maskFaded = characterGone = bubbleFaded = false;
             if (GetColorAlpha() <= 0)
             {
-                pc1 = true;
+                maskFaded = true;
                 Debug.Log("BG a drop:");
             }
             // A character that stays for the next step counts as gone at once.
             if (Character.color.a <= 0 || !CharacterDisapear)
             {
                 Debug.Log("CH a drop:");
-                pc2 = true;
+                characterGone = true;
             }
             if (txtBubble.color.a <= 0)
             {
                 Debug.Log("TXT a drop:");
-                pc3 = true;
+                bubbleFaded = true;
             }
 
 
             // The step ends only when the mask, the character and the bubble have all faded out,
             // once.
-            if (pc1 && pc2 && pc3 && !IsEnded)
+            if (maskFaded && characterGone && bubbleFaded && !IsEnded)
             {
                 IsEnded = true;
                 GetComponent<CanvasRenderer>().DisableRectClipping();

@@ -56,8 +56,8 @@ public class TutoManager : MonoBehaviour
                 {
                     tutoIsDone = true;
                     IsTutoActive = false;
-                    GlobalGameVariables.GameObject.PauseSpeed();
-                    GlobalGameVariables.GameObject.GameScreen.transform.SetAsLastSibling();
+                    GlobalGameVariables.Game.PauseSpeed();
+                    GlobalGameVariables.Game.GameScreen.transform.SetAsLastSibling();
 
                 }
                 // Once a step is played the index moves on, and on the next tick that step is
@@ -71,7 +71,7 @@ public class TutoManager : MonoBehaviour
                         if (TutoList[ActiveTuto].linkedPanel != null)
                         {
 
-                            GlobalGameVariables.GameObject.ResetPanelPlacement();
+                            GlobalGameVariables.Game.ResetPanelPlacement();
                             TutoList[ActiveTuto].linkedPanel.transform.SetAsLastSibling();
                             this.transform.SetAsLastSibling();
                         }

@@ -4,7 +4,7 @@ using Random = System.Random;
 using UnityEngine;
 namespace BifrostProject {
     public static class GlobalGameVariables {
-        public static Game GameObject;//se permet de choper le game object 
+        public static Game Game;//se permet de choper le game object 
 
 
         public static TextInfo textInfo = new CultureInfo("en-US", false).TextInfo;

@@ -305,7 +305,7 @@ public class BaseManagement : MonoBehaviour {
         }
         else
         {
-            ActiveBPO = Building.Building_BPO.Excavate; ; //set to excavate to destroy building
+            ActiveBPO = Building.Building_BPO.Excavate; //set to excavate to destroy building
             FixedUpdate(); // checks the slot again for Excavate before BuildBPO reads IsBuildable
             BuildBPO();
         }

@@ -187,7 +187,7 @@ public class Building : MonoBehaviour
     /// </summary>
     public static Sprite GetBuildingImage(Building_BPO bpo, bool IsBPO)
     {
-        Sprite SpriteImage = null; ;
+        Sprite SpriteImage = null;
         if (bpo != Building_BPO.None)
         {
             if (IsBPO)
@@ -632,7 +632,7 @@ public class Building : MonoBehaviour
                 ToReturn += Text_Build.DescriptionMessages[Game.SelectedLanguage][BuildingInfo.Duration] + ": " + duration + " (" + Text_Gnl.Text_General[Game.SelectedLanguage][Text_Gnl.Text_Gnl_ID.HOUR] + ")\n" + " \n"; 
                 if (energyConsuption <= 0)
                 {
-                    ToReturn += Text_Build.DescriptionMessages[Game.SelectedLanguage][BuildingInfo.Energy] + ": " + Mathf.Abs(energyConsuption) + "\n" + " \n"; ;
+                    ToReturn += Text_Build.DescriptionMessages[Game.SelectedLanguage][BuildingInfo.Energy] + ": " + Mathf.Abs(energyConsuption) + "\n" + " \n";
                 }
                 else
                 {
@@ -647,7 +647,7 @@ public class Building : MonoBehaviour
                 
                 if (energyConsuption <= 0)
                 {
-                    ToReturn += Text_Build.DescriptionMessages[Game.SelectedLanguage][BuildingInfo.Energy] + ": " + Mathf.Abs(energyConsuption) + "\n" + " \n"; ;
+                    ToReturn += Text_Build.DescriptionMessages[Game.SelectedLanguage][BuildingInfo.Energy] + ": " + Mathf.Abs(energyConsuption) + "\n" + " \n";
                 }
                 else
                 {

@@ -220,14 +220,11 @@ public class DialogueReader : MonoBehaviour
                                 {
                                     Button choiceButton = Instantiate(PrefabChoice, ChoicePanel.transform);
                                     choiceButton.GetComponentInChildren<Text>().text = c.ChoiceText;
-                                    // The local copy is captured by the lambda so that each button
-                                    // applies its own choice.
-                                    Choice tempValue = c;
                                     if (!IsChoiceAvailable(c))
                                         choiceButton.interactable = false;
                                     choiceButton.onClick.AddListener(() =>
                                     {
-                                        ApplyChoice(tempValue);
+                                        ApplyChoice(c);
                                     });
                                     ChoiceList.Add(choiceButton);
                                 }

@@ -46,8 +46,6 @@ public class Expedition : MonoBehaviour {
     void FixedUpdate()
     {
 
-        TimeSpan span = GlobalGameVariables.date.Subtract(StartDate);
-
         //Modulo de date pour calcul d'évènement
         if (ReturnDate.Subtract(GlobalGameVariables.date).TotalMinutes <= 0)
         {
@@ -93,7 +91,6 @@ public class Expedition : MonoBehaviour {
                 }
                 else if (r < 60)
                 {
-                    eventHappened = true;
                     eventHappened = true;
                     if (r % 5 == 0)
                     {

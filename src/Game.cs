@@ -535,9 +535,9 @@ public class Game : MonoBehaviour {
     //UTILE
     public static string GetTimeBeforeStarvation () {
         // Days left = food / (population / 2), since daily consumption is half the population.
-        // Food 150 and population 20 gives 15. This is integer division before rounding, so
-        // RoundToInt has no effect. A population of 0, like 1, eats nothing; it is counted as 1.
-        return (Mathf.RoundToInt (LevelValue.GetValue (MATERIALS.FOOD) * 2 / Mathf.Max (1, LevelValue.GetValue (MATERIALS.POPULATION))) + Text_Gnl.Text_General [SelectedLanguage] [Text_Gnl.Text_Gnl_ID.DAY]);
+        // Food 150 and population 20 gives 15, in whole days. A population of 0, like 1, eats
+        // nothing; it is counted as 1.
+        return (LevelValue.GetValue (MATERIALS.FOOD) * 2 / Mathf.Max (1, LevelValue.GetValue (MATERIALS.POPULATION)) + Text_Gnl.Text_General [SelectedLanguage] [Text_Gnl.Text_Gnl_ID.DAY]);
     }
 
     internal void ResetPanelPlacement () {

@@ -48,9 +48,8 @@ public class Message : MonoBehaviour
         gameObject.SetActive(true);
         MessageValue.text = message;
         MessageImportance.sprite = Resources.Load<Sprite>("MessageManager/Icons/" + importance);
-        // Duration is the enum's integer value times 60 fixed steps. The post-increment only
-        // changes the local parameter, so the result uses the value passed in.
-        Duration = (int)importance++ * 60;
+        // Duration is the enum's integer value times 60 fixed steps.
+        Duration = (int)importance * 60;
         // Restores full opacity instantly (fade time 0), in case the slot was mid-fade or faded
         // out.
         GetComponent<Image>().CrossFadeAlpha(1, 0, true);

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using BifrostProject;
-using Random = System.Random;
 
 /// <summary>
 /// All tables here are built once, when the class is first touched, and are shared mutable

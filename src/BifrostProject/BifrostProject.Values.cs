@@ -209,9 +209,7 @@ public class LevelValue : MonoBehaviour
         // no sprite set.
         if(logo.sprite == null)
         {
-            Sprite temp = null;
-            temp = Resources.Load<Sprite>("GUI RSC/icons/"+LinkedValue.GetValueID().ToString());
-            logo.sprite=temp;
+            logo.sprite = Resources.Load<Sprite>("GUI RSC/icons/"+LinkedValue.GetValueID().ToString());
         }
 	}
 

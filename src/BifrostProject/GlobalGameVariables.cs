@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using Random = System.Random;
 using UnityEngine;
 namespace BifrostProject {
     public static class GlobalGameVariables {

@@ -41,11 +41,6 @@ public class Building : MonoBehaviour
     /// </summary>
     DateTime EndBuildDate;
 
-    public Building()
-    {
-        
-    }
-
     void Start()
     {
         LogoImage.type = Image.Type.Filled;

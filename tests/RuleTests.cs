@@ -3,7 +3,7 @@ using BifrostProject;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules and refusals that the jobs rest on.</summary>
+/// <summary>The rules and refusals that the game's parts rest on.</summary>
 public class RuleTests
 {
     [Fact]

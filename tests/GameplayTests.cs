@@ -5,8 +5,8 @@ using BifrostProject;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job, played through the scene and the player.</summary>
-public class JobTests
+/// <summary>One test for each part of the game, played through the scene and the player.</summary>
+public class GameplayTests
 {
     [Fact]
     public void StartShowsAGaugeForEachMaterialAndFaction()
